@@ -1,0 +1,97 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Data_脑子 : MonoBehaviour
+{
+    public bool 拾取状态;
+    private float 生命周期 = 4;
+    public List<AudioClip> 音效_拾取 = new List<AudioClip>();
+    public int 阳光值;
+    public float 尺寸;
+    public float X速度;
+    public float Y速度;
+    public float Y落点;
+    public bool 从天而降;
+    public SpriteRenderer 光芒;
+    public SpriteRenderer 阳光内核;
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Sky drops fall slowly at 1 per unit size with no gravity. Others pop up at 8 with
+        // integer sideways speed from -3 to 2.
+        if (从天而降)
+        {
+            Y速度 = -1;
+        }
+        else
+        {
+            X速度 = Random.Range(-3, 3);
+            Y速度 = 8;
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        光芒.transform.Rotate(new Vector3(0,0,-1) * 50 * Time.deltaTime * Mannger_游戏管理器.GetMannger.游戏属性_游戏速度);
+        // While collected, it flies toward the second counter's UI box, not the ground, and is
+        // destroyed within 1 unit.
+        if (拾取状态)
+        {
+            // With no UI manager the collected item stays in place forever.
+            if(Mannger_UI管理器.GetMannger != null)
+            {
+                // The UI box's screen position becomes a world point, and z is reset to keep it in
+                // the 2D plane.
+                Vector3 拾取位置 = Camera.main.ScreenToWorldPoint(Mannger_UI管理器.GetMannger.UI_阳光框2.transform.position);
+                拾取位置.z = 0;
+                transform.position = Vector3.Lerp(transform.position, 拾取位置, Time.deltaTime * 3);
+                if (Vector3.Distance(transform.position, 拾取位置) < 1)
+                {
+                    Destroy(this.gameObject);
+                }
+            }
+            return;
+        }
+        transform.Translate(new Vector2(X速度, 0)* 尺寸 * Time.deltaTime * Mannger_游戏管理器.GetMannger.游戏属性_游戏速度);
+        transform.Translate(new Vector2(0, Y速度)* 尺寸 * Time.deltaTime * Mannger_游戏管理器.GetMannger.游戏属性_游戏速度);
+        if (transform.position.y < Y落点)
+        {
+            transform.position = new Vector2(transform.position.x, Y落点);
+            // Thrown drops collect themselves on landing. Sky drops wait at the landing y for a
+            // click or until they expire.
+            if (!从天而降 && !拾取状态)
+            {
+                拾取阳光();
+            }
+        }
+        if (!从天而降)
+        {
+            Y速度 -= 20 * Time.deltaTime * Mannger_游戏管理器.GetMannger.游戏属性_游戏速度;
+            X速度 = Mathf.Lerp(X速度, 0, Time.deltaTime * 2);
+        }
+        // Lifetime 4 at 0.3 per second lasts about 13 s at speed 1, fading in the last 3.3 s.
+        生命周期 -= Time.deltaTime * Mannger_游戏管理器.GetMannger.游戏属性_游戏速度 * 0.3f;
+        if (生命周期 <= 1)
+        {
+            阳光内核.color = new Color(1,1,1, 生命周期);
+            光芒.color = new Color(1, 1, 1, 生命周期);
+        }
+        if (生命周期 <= 0)
+        {
+            Destroy(this.gameObject);
+        }
+    }
+    public void 拾取阳光()
+    {
+        // The guard keeps repeat calls from adding the value twice.
+        if (!拾取状态)
+        {
+            拾取状态 = true;
+            // This always credits the second resource counter.
+            Mannger_UI管理器.GetMannger.资源_阳光2 = Mannger_UI管理器.GetMannger.资源_阳光2 + 阳光值;
+            // An empty pickup sound list would throw here.
+            输出.输出_音效(音效_拾取[Random.Range(0, 音效_拾取.Count)]);
+        }
+    }
+}

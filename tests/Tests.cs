@@ -33,7 +33,7 @@ public class Tests
     {
         var 阳光 = 示例.拾取物<Data_阳光>(1);
         阳光.阵营 = 2;
-        var (帧数, 位置) = 示例.运行到移除(阳光);
+        var (_, 位置) = 示例.运行到移除(阳光);
         Assert.Equal((0, 25), (UI.资源_阳光, UI.资源_阳光2));
         Assert.InRange(Vector3.Distance(位置, 阳光框2), 0.9f, 1.2f);
         Assert.Equal(1, 阳光.音效_拾取[0].plays);
@@ -74,7 +74,7 @@ public class Tests
     public void 脑子_抛出后落地自拾_计入阳光2并移除()
     {
         var 脑子 = 示例.拾取物<Data_脑子>(1);
-        var (帧数, 位置) = 示例.运行到移除(脑子);
+        var (_, 位置) = 示例.运行到移除(脑子);
         Assert.Equal((0, 25), (UI.资源_阳光, UI.资源_阳光2));
         Assert.InRange(Vector3.Distance(位置, 阳光框2), 0.9f, 1.2f);
     }

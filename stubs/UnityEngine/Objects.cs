@@ -134,7 +134,11 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1;
         public bool isPlaying;
-        public void Play() { if (isPlaying = clip != null) clip.plays++; }
+        public void Play()
+        {
+            isPlaying = clip != null;
+            if (isPlaying) clip.plays++;
+        }
         public void Stop() => isPlaying = false;
         public void PlayOneShot(AudioClip c) => c.plays++;
     }

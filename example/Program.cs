@@ -172,20 +172,21 @@ public static class 示例
     public static List<float> 弹起速度(Data_掉落物主属性 物)
     {
         var 速度 = new List<float>();
-        while (物 != null)
+        int 次数 = 0;
+        运行到移除(物, () =>
         {
-            int 次数 = 物.落地次数;
-            Engine.Frame(帧);
             if (物.落地次数 > 次数) 速度.Add(物.Y速度);
-        }
+            次数 = 物.落地次数;
+        });
         return 速度;
     }
     public static void 运行(float 秒)
     {
         for (int i = 0; i < Math.Round(秒 / 帧); i++) Engine.Frame(帧);
     }
-    // Frames until the object is removed (at most a minute), and where it was last.
-    public static (int, Vector3) 运行到移除(Component 物)
+    // Frames until the object is removed (at most a minute), and where it was last; 每帧 runs
+    // after each frame.
+    public static (int, Vector3) 运行到移除(Component 物, Action 每帧 = null)
     {
         int 帧数 = 0;
         var 位置 = 物.transform.position;
@@ -193,6 +194,7 @@ public static class 示例
         {
             位置 = 物.transform.position;
             Engine.Frame(帧);
+            每帧?.Invoke();
         }
         return (帧数, 位置);
     }

@@ -142,8 +142,7 @@ public static class 示例
         字幕.音效_警告音.Add(new AudioClip { name = "警告音" });
         return 字幕;
     }
-    // Its image starts half a unit above the landing spot. The first frame picks the random spin,
-    // which is then stopped so that the image falls straight.
+    // Its image starts half a unit above the landing spot.
     public static Data_掉落物主属性 掉落物(Vector3 位置)
     {
         var 物 = 物体("掉落物", 位置).AddComponent<Data_掉落物主属性>();
@@ -151,8 +150,6 @@ public static class 示例
         物.尺寸 = 1;
         物.Y落点 = 位置.y;
         物.Y厚度 = 0.2f;
-        Engine.Frame(0);
-        物.R速度 = 0;
         return 物;
     }
     public static void 水路(Vector3 位置)

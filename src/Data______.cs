@@ -16,9 +16,12 @@ public class Data_音乐播放器 : MonoBehaviour
     public bool 胜利;
     private void Awake()
     {
-        // The static is set before the duplicate check in Start, so a new duplicate briefly
-        // overwrites it.
-        Getmannger = this;
+        // The static is set only while no live player holds it, so a duplicate that removes itself
+        // in Start leaves it on the kept player.
+        if (Getmannger == null)
+        {
+            Getmannger = this;
+        }
         // Passing the component keeps its whole GameObject across scene loads.
         DontDestroyOnLoad(this);
         Data_Audio = transform.GetComponent<AudioSource>();

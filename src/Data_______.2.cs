@@ -37,9 +37,9 @@ public class Data_掉落物主属性 : MonoBehaviour
         // Lower objects draw in front: y = 1 gives order 0, y = -2 gives 300.
         图像.GetComponent<SpriteRenderer>().sortingOrder = (int)(transform.position.y * -100) + 100;
         // The root moves sideways along the ground while the child image carries the height, so
-        // the root stays at the landing spot.
+        // the root stays at the landing spot. The height moves in world axes, whatever the spin.
         transform.Translate( new Vector2(X速度,0) * 尺寸 * Time.deltaTime * Mannger_游戏管理器.GetMannger.游戏属性_游戏速度);
-        图像.Translate(new Vector2(0, Y速度) * 尺寸 * Time.deltaTime * Mannger_游戏管理器.GetMannger.游戏属性_游戏速度);
+        图像.Translate(new Vector2(0, Y速度) * 尺寸 * Time.deltaTime * Mannger_游戏管理器.GetMannger.游戏属性_游戏速度, Space.World);
         图像.Rotate(new Vector3(0,0,R速度) *  Time.deltaTime * Mannger_游戏管理器.GetMannger.游戏属性_游戏速度);
         Y速度 -= 16 * Time.deltaTime * Mannger_游戏管理器.GetMannger.游戏属性_游戏速度;
         // The Lerp uses unscaled deltaTime, so drift and spin settle at the same rate whatever the

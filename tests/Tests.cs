@@ -92,9 +92,11 @@ public class Tests
     // Debris
 
     [Fact]
-    public void 掉落物_地面弹起3再1点5_排序随高度_淡出后移除()
+    public void 掉落物_旋转时图像仍竖直起落_地面弹起3再1点5_排序随高度_淡出后移除()
     {
         var 掉落物 = 示例.掉落物(new Vector3(0, -2, 0));
+        示例.运行(0.3f);
+        Assert.Equal(掉落物.transform.position.x, 掉落物.图像.position.x, 3);
         var 弹起 = 示例.弹起速度(掉落物);
         Assert.Equal(new[] { 3f, 1.5f }, 弹起.Take(2));
         Assert.Equal(300, 掉落物.图像.GetComponent<SpriteRenderer>().sortingOrder);
@@ -206,7 +208,7 @@ public class Tests
     }
 
     [Fact]
-    public void 音乐_第二个播放器自毁_第一个跨场景留下()
+    public void 音乐_第二个播放器自毁_第一个跨场景留下且仍是Getmannger()
     {
         var 第一个 = Data_音乐播放器.Getmannger;
         示例.运行(0.1f);
@@ -216,5 +218,6 @@ public class Tests
         示例.运行(0.1f);
         Assert.Equal(new[] { 第一个.gameObject }, GameObject.FindGameObjectsWithTag("音乐播放器"));
         Assert.Equal("音乐_主菜单", 第一个.Data_Audio.clip.name);
+        Assert.Same(第一个, Data_音乐播放器.Getmannger);
     }
 }

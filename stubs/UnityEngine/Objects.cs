@@ -112,9 +112,14 @@ namespace UnityEngine
         }
         float worldAngle => angle + (up == null ? 0 : up.worldAngle);
         public void Rotate(Vector3 eulers) => angle += eulers.z;
-        // Moves along the object's own axes.
-        public void Translate(Vector3 v)
+        // Moves along the object's own axes, or the world's.
+        public void Translate(Vector3 v, Space relativeTo = Space.Self)
         {
+            if (relativeTo == Space.World)
+            {
+                position += v;
+                return;
+            }
             float r = worldAngle * System.MathF.PI / 180, c = System.MathF.Cos(r), s = System.MathF.Sin(r);
             position += new Vector3(v.x * c - v.y * s, v.x * s + v.y * c, v.z);
         }

@@ -37,6 +37,7 @@ namespace UnityEngine
         public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0, 1);
     }
 
+    public enum Space { World, Self }
     public static class Random
     {
         static readonly System.Random rng = new System.Random();

@@ -62,10 +62,10 @@ public class Data_掉落物主属性 : MonoBehaviour
         {
             图像.position = new Vector2(图像.position.x, Y落点 + Y厚度 * 尺寸);
             // The water test uses the root position, which marks the spot on the ground.
-            Collider2D[] 目标水路 = Physics2D.OverlapPointAll(transform.position + new Vector3(0, 0, 0));
-            foreach (Collider2D var in 目标水路)
+            Collider2D[] 目标水路 = Physics2D.OverlapPointAll(transform.position);
+            foreach (Collider2D 碰撞体 in 目标水路)
             {
-                if (var.tag == "水路")
+                if (碰撞体.tag == "水路")
                 {
                     List<AudioClip> 水花 = Mannger_游戏管理器.GetMannger.音效_水花;
                     if (水花.Count > 0)

@@ -47,12 +47,11 @@ public class Data_音乐播放器 : MonoBehaviour
             || SceneManager.GetActiveScene().name == "场景_挑战关卡选择"
             )
         {
-            AudioClip 主菜单 = 音乐_主菜单;
             // The clip is compared first, so Play starts only on a change and does not restart the
             // track every frame.
-            if (Data_Audio.clip != 主菜单)
+            if (Data_Audio.clip != 音乐_主菜单)
             {
-                Data_Audio.clip = 主菜单;
+                Data_Audio.clip = 音乐_主菜单;
                 Data_Audio.Play();
             }
         }
@@ -64,7 +63,7 @@ public class Data_音乐播放器 : MonoBehaviour
             || SceneManager.GetActiveScene().name == "场景_挑战_随机大作战"
             )
         {
-            AudioClip Temp = null;
+            AudioClip 目标音乐 = null;
             // On victory the target is null. The first frame stops and clears the clip; after that
             // the null clip equals the target, so nothing plays.
             if (胜利)
@@ -73,11 +72,11 @@ public class Data_音乐播放器 : MonoBehaviour
             }
             else
             {
-                Temp = 音乐_前院白天;
+                目标音乐 = 音乐_前院白天;
             }
-            if (Data_Audio.clip != Temp)
+            if (Data_Audio.clip != 目标音乐)
             {
-                Data_Audio.clip = Temp;
+                Data_Audio.clip = 目标音乐;
                 Data_Audio.Play();
             }
         }
@@ -86,22 +85,22 @@ public class Data_音乐播放器 : MonoBehaviour
             || SceneManager.GetActiveScene().name == "场景_挑战_蘑菇派对"
             )
         {
-            AudioClip Temp = null;
+            AudioClip 目标音乐 = null;
             if (胜利)
             {
                 Data_Audio.Stop();
             }
             else if(Boss战)
             {
-                Temp = 音乐_Boss;
+                目标音乐 = 音乐_Boss;
             }
             else
             {
-                Temp = 音乐_前院黑夜;
+                目标音乐 = 音乐_前院黑夜;
             }
-            if (Data_Audio.clip != Temp)
+            if (Data_Audio.clip != 目标音乐)
             {
-                Data_Audio.clip = Temp;
+                Data_Audio.clip = 目标音乐;
                 Data_Audio.Play();
             }
         }
@@ -109,18 +108,18 @@ public class Data_音乐播放器 : MonoBehaviour
             || SceneManager.GetActiveScene().name == "场景_沙盒_后院"
             )
         {
-            AudioClip Temp = null;
+            AudioClip 目标音乐 = null;
             if (胜利)
             {
                 Data_Audio.Stop();
             }
             else
             {
-                Temp = 音乐_后院白天;
+                目标音乐 = 音乐_后院白天;
             }
-            if (Data_Audio.clip != Temp)
+            if (Data_Audio.clip != 目标音乐)
             {
-                Data_Audio.clip = Temp;
+                Data_Audio.clip = 目标音乐;
                 Data_Audio.Play();
             }
         }
@@ -128,36 +127,36 @@ public class Data_音乐播放器 : MonoBehaviour
             || SceneManager.GetActiveScene().name == "场景_挑战_病毒性扩散"
             )
         {
-            AudioClip Temp = null;
+            AudioClip 目标音乐 = null;
             if (胜利)
             {
                 Data_Audio.Stop();
             }
             else
             {
-                Temp = 音乐_郊外白天;
+                目标音乐 = 音乐_郊外白天;
             }
-            if (Data_Audio.clip != Temp)
+            if (Data_Audio.clip != 目标音乐)
             {
-                Data_Audio.clip = Temp;
+                Data_Audio.clip = 目标音乐;
                 Data_Audio.Play();
             }
         }
         if (SceneManager.GetActiveScene().name == "场景_关卡_郊外黑夜"
             )
         {
-            AudioClip Temp = null;
+            AudioClip 目标音乐 = null;
             if (胜利)
             {
                 Data_Audio.Stop();
             }
             else
             {
-                Temp = 音乐_郊外黑夜;
+                目标音乐 = 音乐_郊外黑夜;
             }
-            if (Data_Audio.clip != Temp)
+            if (Data_Audio.clip != 目标音乐)
             {
-                Data_Audio.clip = Temp;
+                Data_Audio.clip = 目标音乐;
                 Data_Audio.Play();
             }
         }

@@ -1,5 +1,5 @@
 // The start: does the part that Unity would do. It builds a scene from the scripts of src/ on the
-// stand-in in stubs/, runs frames and prints what each job did. The tests build theirs with 示例 too.
+// stand-in in stubs/, runs frames and prints what each script did. The tests build theirs with 示例 too.
 using System;
 using System.Collections.Generic;
 using System.Linq;

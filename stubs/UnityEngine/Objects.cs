@@ -100,17 +100,17 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        Vector3 local;
-        Transform up;
+        Vector3 localPosition;
+        Transform parentTransform;
         float angle;
         public Vector3 localScale = new Vector3(1, 1, 1);
-        public Transform parent { get => up; set { var p = position; up = value; position = p; } }
+        public Transform parent { get => parentTransform; set { var p = position; parentTransform = value; position = p; } }
         public Vector3 position
         {
-            get => up == null ? local : up.position + local;
-            set => local = up == null ? value : value - up.position;
+            get => parentTransform == null ? localPosition : parentTransform.position + localPosition;
+            set => localPosition = parentTransform == null ? value : value - parentTransform.position;
         }
-        float worldAngle => angle + (up == null ? 0 : up.worldAngle);
+        float worldAngle => angle + (parentTransform == null ? 0 : parentTransform.worldAngle);
         public void Rotate(Vector3 eulers) => angle += eulers.z;
         // Moves along the object's own axes, or the world's.
         public void Translate(Vector3 v, Space relativeTo = Space.Self)
